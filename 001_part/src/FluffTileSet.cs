@@ -1,0 +1,107 @@
+using UnityEngine;
+
+/// <summary>
+/// Scenery tiles with no gameplay role, registered in tile order from firstGid.
+/// </summary>
+public class FluffTileSet : TileSet {
+
+	public FluffTileSet (int firstGid, int numberOfTiles) : base (firstGid, numberOfTiles) {
+	}
+
+	/// <summary>
+	/// Each Push or Skip takes the next tile slot, so the call order must match the tile image
+	/// order.
+	/// </summary>
+	protected override void FillTiles() {
+		// Set before any Push so that the count check does not reject this set for holding more
+		// entries than expected.
+		overrideTooMuchTilesError = true;
+		// The last two numbers appear to be a prefab variant and a quarter-turn rotation, 0 to 3.
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_end"),                       2, 0); 
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_end"),                       2, 1);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_end"),                       2, 2);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_end"),                       2, 3);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_middle"),                    2, 0);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_middle"),                    2, 1);
+		// Skips keep empty slots in the grid, so the tiles after them keep their positions.
+		Skip();
+		Skip();
+
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_middle_broken"),             2, 0); 
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_middle_broken"),             2, 1);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_middle_broken"),             2, 2);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_middle_broken"),             2, 3);
+		// Four skips close this group of eight, like the two before.
+		Skip();
+		Skip();
+		Skip();
+		Skip();
+
+		// The groups of four are laid out so that one building's rotations sit in a fixed grid
+		// pattern; moving one line shifts every later tile.
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house1"), 							0, 3);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house1"), 							0, 0); 
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house2"), 							0, 1);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house2"), 							0, 2);
+
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house3"), 							0, 1); 
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house3"), 							0, 2);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house4"), 							0, 1);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house4"), 							0, 2);
+
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house1"), 							0, 1); 
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house1"), 							0, 2);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house2"), 							0, 0);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house2"), 							0, 3);
+
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house3"), 							0, 0); 
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house3"), 							0, 3);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house4"), 							0, 0);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/house4"), 							0, 3);
+
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock1"),							0, 0);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock1"),							0, 1);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock2"), 							0, 0);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock2"), 							0, 1);
+	
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock3"),							0, 0);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock3"),							0, 1);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/flowers1"),						0, 0);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/flowers2"),						0, 0);
+
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock1"),							0, 3);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock1"),							0, 2);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock2"), 							0, 3);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock2"), 							0, 2);
+	
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock3"),							0, 3);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/rock3"),							0, 2);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/flowers3"),						0, 0);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/flowers4"),						0, 0);
+
+		// Ponds and fields are split across two groups of four, with rotations 3 and 0 here and 2
+		// and 1 below.
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/pond"),							0, 3);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/pond"),							0, 0);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/grainfield1"),						0, 3);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/grainfield1"),						0, 0);
+
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/grainfield2"),						0, 3);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/grainfield2"),						0, 0);
+		// Padding so that the next group starts at the same column.
+		Skip();
+		Skip();
+
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/pond"),							0, 2);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/pond"),							0, 1);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/grainfield1"),						0, 2);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/grainfield1"),						0, 1);
+
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/grainfield2"),						0, 2);
+		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/grainfield2"),						0, 1);
+		Skip();
+		Skip();
+
+	}
+
+}

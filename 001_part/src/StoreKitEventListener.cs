@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; it handles no events while its body stays empty.
+/// </summary>
+public class StoreKitEventListener : MonoBehaviour 
+{
+}
