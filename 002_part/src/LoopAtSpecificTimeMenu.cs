@@ -17,6 +17,7 @@ public class LoopAtSpecificTimeMenu : MonoBehaviour {
 	bool isPaused = false;
 	
 	float timer;
+	float lastRealtime;
 	
 	static bool created = false;
 	
@@ -44,6 +45,7 @@ public class LoopAtSpecificTimeMenu : MonoBehaviour {
 		}
 		
 		StartNextSource(0.0f);
+		lastRealtime = Time.realtimeSinceStartup;
 	}
 	
 	// Update is called once per frame
@@ -76,11 +78,11 @@ public class LoopAtSpecificTimeMenu : MonoBehaviour {
 					sources[currentSource].volume = 1.0f;
 				}
 				
-				// Dividing by timeScale turns scaled delta back into real time; at timeScale 0
-				// this divides by zero.
-				timer += Time.deltaTime / Time.timeScale;
+				// Real time, so the fade also runs while Time.timeScale is 0.
+				timer += Time.realtimeSinceStartup - lastRealtime;
 			}
 		}
+		lastRealtime = Time.realtimeSinceStartup;
 	}
 	
 	
