@@ -1,7 +1,8 @@
 // Stand-in for the iTween plug-in: MoveTo, ScaleTo, PunchRotation and PunchScale, with the keys the
 // game passes (position, scale, amount, time, easetype, ignoretimescale, oncomplete,
-// oncompletetarget). Each tween is a component on its object that runs over frames, then sends
-// oncomplete to its target and goes; a new tween of the same kind replaces the running one.
+// oncompletetarget). Each tween is a component on its object that runs over frames (applied after
+// the scripts' Updates, so it shows over what they set), then sends oncomplete to its target and
+// goes; a new tween of the same kind replaces the running one.
 using System.Collections;
 using System.Linq;
 using UnityEngine;
@@ -56,14 +57,14 @@ public class iTween : MonoBehaviour
 		if (args.ContainsKey("amount")) tween.amount = (Vector3)args["amount"];
 	}
 
-	void Update()
+	void LateUpdate()
 	{
 		if (stopped) return;
 		bool real = args.ContainsKey("ignoretimescale") && (bool)args["ignoretimescale"];
 		elapsed += real ? Host.realDeltaTime : Time.deltaTime;
 		float t = duration <= 0 ? 1 : Mathf.Clamp01(elapsed / duration);
 		// Punches shake around the start and settle back on it.
-		float punch = Mathf.Sin(t * Mathf.PI * 6) * (1 - t);
+		float punch = Mathf.Sin(t * Mathf.PI * 5) * (1 - t);
 		switch (kind)
 		{
 			case "move": transform.position = start + (end - start) * Ease(t); break;

@@ -18,7 +18,7 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape, Menu }
+	public enum KeyCode { Escape, Menu }
 
 	public static class Input
 	{
@@ -26,7 +26,7 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) { return Host.keysUp.Contains(key); }
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+	public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
 
 	public static class Application
 	{
@@ -89,12 +89,12 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-
-		public static int GetInt(string key, int defaultValue)
+		/// <summary>0 for a missing key.</summary>
+		public static int GetInt(string key)
 		{
 			int v;
-			return values.TryGetValue(key, out v) ? v : defaultValue;
+			values.TryGetValue(key, out v);
+			return v;
 		}
 
 		public static void SetInt(string key, int value)

@@ -45,12 +45,6 @@ namespace UnityEngine
 			return copy;
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			Transform t = ((GameObject)original).transform;
-			return Instantiate(original, t.position, t.rotation);
-		}
-
 		public override string ToString() { return name; }
 	}
 
@@ -63,8 +57,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 
 		public GameObject(string name) : this(name, true) { }
-
-		public GameObject() : this("New Game Object") { }
 
 		internal GameObject(string name, bool inScene)
 		{
@@ -190,14 +182,12 @@ namespace UnityEngine
 		public GameObject gameObject;
 
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : class { return gameObject.GetComponentsInChildren<T>(); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 
 		internal virtual Component CloneFor(GameObject owner)
 		{
@@ -312,12 +302,6 @@ namespace UnityEngine
 		{
 			get { return rotation.eulerAngles; }
 			set { rotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
 		}
 
 		public Vector3 forward
