@@ -9,6 +9,15 @@ public class CameraControllerTests : SceneTest
 	static AudioSource Audio() { return Part<AudioSource>("CameraController"); }
 	static string FFSprite() { return Part<UISprite>("FFButtonSprite").spriteName; }
 
+	[Fact]
+	public void GuiScaleFor768()
+	{
+		Start(2);
+		Screen.height = 1536;
+		float[] m = CameraController.GetGui768VerticalScaleMatrix(Camera.main).m;
+		Assert.Equal(new float[] { 2, 0, 0, 0, 0, 2, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 }, m);
+	}
+
 	// Start-up pause until the grid starts, then Play and Pause switch the modes.
 	[Fact]
 	public void PlayAndPause()

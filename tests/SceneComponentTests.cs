@@ -182,7 +182,27 @@ public class SceneComponentTests : SceneTest
 	public void AnalyticsSilentOnLinux()
 	{
 		Start(1);
+		Analytics.LevelFinished();
 		Assert.Empty(Playtomic.calls);
+	}
+
+	[Fact]
+	public void AnalyticsLevelEndAndProducts()
+	{
+		Application.platform = RuntimePlatform.Android;
+		Start(2);
+		Playtomic.calls.Clear();
+		FeedbackBehaviour.placedObjects = 3;
+		Analytics.LevelFinished();
+		Run("click HintButton");
+		Analytics.LevelFinished();
+		Analytics.LevelRestart();
+		Analytics.ProductButtonClick("levels");
+		Analytics.ProductBought("levels");
+		Assert.Equal(new[] { "Log.LevelAverageMetric(fansPlaced, 2, 3)", "Log.LevelAverageMetric(fansRemoved, 2, 0)", "Log.LevelCounterMetric(finish, 2)",
+			"Log.LevelAverageMetric(fansPlaced, 2, 3)", "Log.LevelAverageMetric(fansRemoved, 2, 0)", "Log.LevelCounterMetric(finish, 2)",
+			"Log.LevelCounterMetric(solution_used, 2)", "Log.LevelCounterMetric(restart, 2)",
+			"Log.CustomMetric(clicked-levels, IAP)", "Log.CustomMetric(bought-levels, IAP)" }, Playtomic.calls);
 	}
 
 	static (BetterList<Vector3>, BetterList<Vector2>, BetterList<Color>) Fill(string name)

@@ -185,10 +185,10 @@ namespace UnityEngine
 		public static string Look(string name = null)
 		{
 			StringBuilder s = new StringBuilder();
-			IEnumerable<GameObject> roots = name == null
-				? objects.Where(o => o.transform.parent == null)
-				: objects.Where(o => o.active && o.name == name).Take(1);
-			foreach (GameObject go in roots.ToArray())
+			GameObject[] roots = name == null
+				? objects.Where(o => o.transform.parent == null).ToArray()
+				: new[] { GameObject.Find(name) }.Where(o => o != null).ToArray();
+			foreach (GameObject go in roots)
 				Print(s, go, 0);
 			if (name != null && s.Length == 0)
 				s.AppendLine("no active object " + name);

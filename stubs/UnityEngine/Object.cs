@@ -216,7 +216,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>The most derived method of that name, whatever its access.</summary>
-		internal static MethodInfo Find(Type type, string name)
+		internal static MethodInfo FindMessage(Type type, string name)
 		{
 			MethodInfo m;
 			if (methods.TryGetValue((type, name), out m)) return m;
@@ -230,7 +230,7 @@ namespace UnityEngine
 		/// engine does, and the frame goes on.</summary>
 		internal bool Call(string name, object value = null)
 		{
-			MethodInfo m = Find(GetType(), name);
+			MethodInfo m = FindMessage(GetType(), name);
 			if (m == null) return false;
 			try
 			{
