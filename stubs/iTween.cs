@@ -52,8 +52,8 @@ public class iTween : MonoBehaviour
 		Transform t = target.transform;
 		tween.start = kind == "move" ? t.position : t.localScale;
 		tween.startRotation = t.localRotation;
-		if (args.ContainsKey(kind == "move" ? "position" : "scale"))
-			tween.end = (Vector3)args[kind == "move" ? "position" : "scale"];
+		string endKey = kind == "move" ? "position" : "scale";
+		if (args.ContainsKey(endKey)) tween.end = (Vector3)args[endKey];
 		if (args.ContainsKey("amount")) tween.amount = (Vector3)args["amount"];
 	}
 

@@ -84,8 +84,7 @@ public class GridBehavior : MonoBehaviour
 				tiles[y, x].GetComponent<TilePropertiesBehaviour>().tileProperties.SetNeighbours(
 					GetTileOrNull(y - 1, x), GetTileOrNull(y, x + 1), GetTileOrNull(y + 1, x), GetTileOrNull(y, x - 1));
 				// Tiles are drawn as one combined mesh, so their own renderers are off.
-				foreach (MeshRenderer tileRenderer in tiles[y, x].GetComponentsInChildren<MeshRenderer>())
-					tileRenderer.enabled = false;
+				SetOwnRenderers(tiles[y, x], false);
 			}
 		}
 	}
@@ -159,7 +158,12 @@ public class GridBehavior : MonoBehaviour
 	 */
 	public void RemoveTileFromCombine(int y, int x)
 	{
-		foreach (MeshRenderer tileRenderer in tiles[y, x].GetComponentsInChildren<MeshRenderer>())
-			tileRenderer.enabled = true;
+		SetOwnRenderers(tiles[y, x], true);
+	}
+
+	static void SetOwnRenderers(GameObject tile, bool on)
+	{
+		foreach (MeshRenderer tileRenderer in tile.GetComponentsInChildren<MeshRenderer>())
+			tileRenderer.enabled = on;
 	}
 }

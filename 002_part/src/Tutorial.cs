@@ -59,13 +59,11 @@ public class Tutorial : BaseBehaviour
 		TutorialStep step = GetCurrentStep();
 		if (step == null)
 			return;
-		foreach (TutorialComponent component in step.components)
-			component.UpdateStep();
+		HandOn(c => c.UpdateStep());
 
 		if (step.HasCompleted())
 		{
-			foreach (TutorialComponent component in step.components)
-				component.LeaveStep();
+			HandOn(c => c.LeaveStep());
 			EnterNextStep();
 		}
 	}
@@ -78,8 +76,7 @@ public class Tutorial : BaseBehaviour
 			running = null;
 			return;
 		}
-		foreach (TutorialComponent component in steps[currentStep].components)
-			component.EnterStep();
+		HandOn(c => c.EnterStep());
 	}
 
 	public static TutorialStep GetCurrentStep()
