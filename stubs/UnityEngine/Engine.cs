@@ -156,7 +156,7 @@ namespace UnityEngine
 		/// <summary>Drawn for this frame; true when the host's click of this frame lies inside.</summary>
 		public static bool Button(Rect position, string text)
 		{
-			Host.guiButtons.Add(text + " at " + position);
+			Host.guiButtons.Add(text + "\" at " + position);
 			return Host.guiClick.HasValue && position.Contains(Host.guiClick.Value);
 		}
 	}
