@@ -73,8 +73,8 @@ public class LoopAtSpecificTimeGame : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// The overshoot past timeIndex is carried into the restart. At 62.1 s with timeIndex 62,
-		// play resumes at 0.1 s.
+		// The overshoot past timeIndex is carried into the next source. At 62.1 s with timeIndex 62,
+		// the next source starts at 0.1 s while this one plays on.
 		if(sources[currentSource].time > timeIndex) {
 			StartNextSource(sources[currentSource].time - timeIndex);
 		}
@@ -129,8 +129,9 @@ public class LoopAtSpecificTimeGame : MonoBehaviour {
 		// If the clip is not ready, nothing happens. The position stays past timeIndex, so the
 		// check repeats next frame.
 		if(sources[next].clip.isReadyToPlay) {
-			sources[currentSource].Play();
-			sources[currentSource].time = diff;
+			sources[next].Play();
+			sources[next].time = diff;
+			currentSource = next;
 		}
 	}
 }
