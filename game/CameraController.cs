@@ -145,7 +145,7 @@ public class CameraController : BaseBehaviour {
 
 		BaseBehaviour.state = BaseBehaviour.State.Puzzle;
 		// Forces normal speed on load in case a previous scene left time scaled or paused at zero.
-		Time.timeScale = 1;
+		Time.timeScale = normalTimeScale;
 
 		// Seeds the real-time delta used in Update; without it the first SmoothDamp step would
 		// cover all time since startup.

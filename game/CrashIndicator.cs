@@ -44,7 +44,7 @@ public class CrashIndicator : BaseBehaviour {
 	
 	public void SetPosition(Vector3 pos) {
 		
-		transform.position = pos + new Vector3(0,0,0);
+		transform.position = pos;
 		// Shown at double size; OnSwitchToPuzzle tweens the scale back to 1.
 		transform.localScale = new Vector3(2,2,2);
 		positionHeightTransform.position = pos + new Vector3(0,0.5f,0);

@@ -155,11 +155,11 @@ public class DebugSettings : MonoBehaviour {
 			}
 			if(GUI.Button(new Rect(200,260,200,50), "Big 2.1 arrow " + bigArrowButtonText)) {
 				bigArrow = !bigArrow;
-				int bigArrowButtonTextInt = 0;
+				int bigArrowInt = 0;
 				if(bigArrow) {
-					bigArrowButtonTextInt = 1;
+					bigArrowInt = 1;
 				}
-				PlayerPrefs.SetInt("debug_big_arrow", bigArrowButtonTextInt);
+				PlayerPrefs.SetInt("debug_big_arrow", bigArrowInt);
 			}
 
 			cameraFade = SetSetting(cameraFade, "camera_fade", 320);

@@ -16,7 +16,7 @@ public class FluffTileSet : TileSet {
 		// Set before any Push so that the count check does not reject this set for holding more
 		// entries than expected.
 		overrideTooMuchTilesError = true;
-		// The last two numbers appear to be a prefab variant and a quarter-turn rotation, 0 to 3.
+		// The last two numbers are the height and the direction, a quarter turn from 0 to 3.
 		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_end"),                       2, 0); 
 		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_end"),                       2, 1);
 		Push(TileInfo.Type.Fluff, (GameObject)Resources.Load("Prefabs/Fluff/bridge_end"),                       2, 2);
