@@ -46,10 +46,7 @@ public class Bezier {
 		
 		
 		
-		Vector3 ret = (p0 * factor0) + (p1 * factor1) + (p2 * factor2) + (p3 * factor3); 
-		
-		
-		return ret;
+		return (p0 * factor0) + (p1 * factor1) + (p2 * factor2) + (p3 * factor3);
 	}
 	
 	
@@ -64,10 +61,7 @@ public class Bezier {
 		
 		
 		
-		Vector3 ret = (p0 * factor0) + (p1 * factor1) + (p2 * factor2) + (p3 * factor3); 
-		
-		
-		return ret;
+		return (p0 * factor0) + (p1 * factor1) + (p2 * factor2) + (p3 * factor3);
 	}
 	
 	
