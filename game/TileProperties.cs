@@ -59,14 +59,13 @@ public class TileProperties
 
 	/** 
 	 * Delivers all neighbour objects 
-	 * @return GameObject[] nb - all Neigbour GameObjects
+	 * @return GameObject[] - all neighbour GameObjects
 	 */
 	public GameObject[] GetNeighbours() 
 	{
 		// Array order is above, right, below, left, matching direction 0 to 3; a new array is
 		// built on each call.
-		GameObject[] nb = {this.above, this.right, this.below, this.left};
-		return nb;
+		return new GameObject[] {this.above, this.right, this.below, this.left};
 	}
 
 	/** 
