@@ -467,10 +467,7 @@ public class CameraController : BaseBehaviour {
 	/// high the scale is 2 on X and Y, and Z is left at 1.
 	/// </summary>
 	public static Matrix4x4 GetGui768VerticalScaleMatrix(Camera cam) {
-		Vector3 position = new Vector3(0, 0, 0);
-		Quaternion rotation = Quaternion.Euler(0, 0, 0);
 		float scale = cam.pixelHeight / 768f;
-		Vector3 scaleVector = new Vector3(scale, scale, 1);
-		return Matrix4x4.TRS(position, rotation, scaleVector);
+		return Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(scale, scale, 1));
 	}
 }
